@@ -133,4 +133,10 @@ public class Calculator : MonoBehaviour {
         
     }
 
+    // Called by name 1.2 seconds after Total: the order's total goes on to the bill display.
+    void cash()
+    {
+        SelectedLevelCustomers.Instance.totalBillText.GetComponent<Text>().text = TotalAmount.ToString();
+    }
+
 }
