@@ -131,6 +131,7 @@ public class LevelSelectionManager : MonoBehaviour {
        
         if (loadingImg != null)
         {
+            loadingImg.SetActive(true);
         }
         else
         {
