@@ -95,9 +95,9 @@ public class SelectedLevelCustomers : MonoBehaviour
 
         if (Constants.customerCount <= levelsArray[Constants.LevelNumber - 1].totalCustomer)
         {
-            // The integer Random.Range excludes its upper bound, so the last sprite in
-            // customerType is never picked.
-            customerNumber = Random.Range(0, customerType.Length - 1);
+            // The integer Random.Range excludes its upper bound, so customerType.Length as the
+            // bound lets every sprite be picked.
+            customerNumber = Random.Range(0, customerType.Length);
             currentCustomer.GetComponent<Image>().sprite = customerType[customerNumber];
             // Each customer sprite needs its own SpriteAnimation at the same component index on
             // currentCustomer.
@@ -459,8 +459,8 @@ public class SelectedLevelCustomers : MonoBehaviour
 
     public void GenerateCash()
     {
-        // Only bills that are not a multiple of 10 go on; a bill like 30 leaves the cash and
-        // change screens untouched.
+        // A bill that is a multiple of 10, like 30, is paid exactly: no change is owed, so the
+        // customer is served at once.
         CustomerPaidCash = totalBill%10;
         if(CustomerPaidCash>0)
         {
@@ -476,6 +476,10 @@ public class SelectedLevelCustomers : MonoBehaviour
             CurrencyArray[0].SetActive(true);
             ReturnRemainingAmount();
 
+        }
+        else
+        {
+            CustomerSuccessfullyServed();
         }
        
 
