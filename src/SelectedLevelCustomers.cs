@@ -111,7 +111,7 @@ public class SelectedLevelCustomers : MonoBehaviour
         if (health.transform.GetChild(0).GetComponent<Image>().fillAmount != 0)
         {
             // Patience starts after 2 seconds and then runs every 0.1 seconds until the bar
-            // reaches zero.
+            // reaches zero or the customer is served.
             InvokeRepeating("Patience", 2f, 0.1f);
          }
 
@@ -550,6 +550,7 @@ public class SelectedLevelCustomers : MonoBehaviour
     }
     public void CustomerSuccessfullyServed()
     {
+        CancelInvoke("Patience");
         CoinsDollars[0].SetActive(false);
         CoinsDollars[1].SetActive(false);
         CoinsDollars[2].SetActive(false);

@@ -274,6 +274,7 @@ public class UIHelper : MonoBehaviour
         // The rewarded video is requested before the revive popup closes. The customer only comes
         // back once the completion event fires.
         ConsoliAds.Instance.ShowRewardedVideo(2);
+        isRewardedVideoShown = true;
         playButtonSounds();
         Time.timeScale = 1;
         Invoke("VideoPressed", 0f);
