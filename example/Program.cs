@@ -18,11 +18,11 @@ while (!Host.HasQuit && (line = Console.ReadLine()) != null)
             if (!Host.Click(argument))
                 Console.WriteLine("No active button " + argument + " that can be clicked");
             break;
-        case "key":
-            Host.Press(Enum.Parse<KeyCode>(argument, true));
+        case "key" when Enum.TryParse(argument, true, out KeyCode key) && Enum.IsDefined(key):
+            Host.Press(key);
             break;
-        case "wait":
-            Host.Run(float.Parse(argument, CultureInfo.InvariantCulture));
+        case "wait" when float.TryParse(argument, CultureInfo.InvariantCulture, out var seconds):
+            Host.Run(seconds);
             break;
         case "show":
             Console.Write(Host.Show(argument));

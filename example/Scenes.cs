@@ -39,11 +39,7 @@ public static class Scenes
         menu.OnPlayLevelLoad = "LevelSelection";
         var prefs = Make("GamePlayerPrefs").AddComponent<GamePlayerPrefs>();
         prefs.isUsingGold = prefs.isUsingDiamond = prefs.isUsingGem = prefs.isUsingCash = prefs.isUsingPoints = true;
-        prefs.m_Gold = Label("Gold");
-        prefs.m_Diamond = Label("Diamond");
-        prefs.m_Gem = Label("Gem");
         prefs.m_Cash = Label("Cash");
-        prefs.m_Points = Label("Points");
         Button("Play", menu.PlayDelay);
         Button("MoreGames", menu.MoreGamesDelay);
         Button("ClearData", prefs.ClearData);
