@@ -64,7 +64,8 @@ public class Calculator : MonoBehaviour {
     public void InputFromCalculator(GameObject number)
     {
 
-        if (number.transform.name == digit1.ToString())
+        // With both digits alike, a press of the digit that already ends the screen is the second.
+        if (number.transform.name == digit1.ToString() && !CalculatorScreen.text.EndsWith(number.transform.name))
         {
             Debug.Log("First Input Matched");
             number.GetComponent<Button>().interactable = false;

@@ -150,6 +150,18 @@ public class SelectedLevelCustomers : MonoBehaviour
             currentCustomer.GetComponents<TweenPosition>()[1].PlayForward();
           
             miniCalculator.GetComponent<TweenScale>().PlayReverse();
+            // A customer who walks out leaves no half-done order, item or payment for the next one.
+            counter1 = 0;
+            counter2 = 0;
+            isOneTimePressed = false;
+            miniCalculator.GetComponent<Calculator>().TotalAmount = 0;
+            miniCalculator.GetComponent<Calculator>().Size = 0;
+            miniCalculator.GetComponent<Calculator>().ItemCounter = 0;
+            miniCalculator.GetComponent<Calculator>().CalculatorScreen.text = string.Empty;
+            Wallet.SetActive(false);
+            Wallet.GetComponent<Button>().interactable = true;
+            Wallet.transform.GetChild(1).gameObject.SetActive(true);
+            Drawer.SetActive(false);
         }
     }
     public void NextCustomer()
@@ -323,8 +335,8 @@ public class SelectedLevelCustomers : MonoBehaviour
         BasketsArray[2].GetComponent<TweenPosition>().PlayForward();
     }
     /// <summary>
-    /// isOneTimePressed is set by ItemPrice and cleared only in ItemDelivered, so only one item can
-    /// be on the tray at a time.
+    /// isOneTimePressed is set by ItemPrice and cleared in ItemDelivered or when the customer walks
+    /// out, so only one item can be on the tray at a time.
     /// </summary>
     public void OnClickItemOnTray(int ItemID)
     {
@@ -401,7 +413,7 @@ public class SelectedLevelCustomers : MonoBehaviour
             if (counter1 == 2)
             {
                 CustomerServed();
-                // Counters are cleared only when an order completes.
+                // Counters are cleared when an order completes or its customer walks out.
                 counter1 = 0;
             }
             isOneTimePressed = false;

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -25,6 +26,67 @@ public class LevelTests : Play
         Assert.Equal("2", TextOf("VisitingCustomers"));
         Assert.Equal(1, Constants.ServedCustomersCount);
         Assert.Equal(1, bar.fillAmount);
+    }
+
+    [Fact]
+    public void ACustomerWhoWalksOutLeavesNoHalfDoneOrderOrPaymentBehind()
+    {
+        Constants.LevelNumber = 7;
+        Load("GamePlay");
+        Click("Close");
+        var game = SelectedLevelCustomers.Instance;
+        void Order(int items)
+        {
+            while (game.currentOrder != items - 1)
+            {
+                game.CancelInvoke("Patience");
+                game.BringCustomer();
+            }
+        }
+        void Key(int item, string close)
+        {
+            var basketItem = game.itemsArray[item].basketItems;
+            Click(new[] { "Fruits", "Vegetables", "Flowers" }[item / 7]);
+            Click(basketItem.name);
+            Host.Run(2);
+            Click((game.itemPrice / 10).ToString());
+            if (close == null)
+                return;
+            Click((game.itemPrice % 10).ToString());
+            Click(close);
+        }
+
+        // One item handed over and the next one half keyed when the bar empties.
+        Order(2);
+        Key(Constants.randomNumber0, "Plus");
+        Click("ItemOnTray");
+        Key(Constants.randomNumber1, null);
+        Host.Run(15);
+        Assert.Equal("1", TextOf("VisitingCustomers"));
+
+        // The goods handed over and the change not yet counted when the bar empties.
+        Order(1);
+        Key(Constants.randomNumber0, null);
+        Click((game.itemPrice % 10).ToString());
+        Assert.Equal(game.itemPrice.ToString(), Calculator.Instance.CalculatorScreen.text);
+        Click("Total");
+        Assert.Equal(game.itemPrice.ToString(), TextOf("ScreenText"));
+        Click("ItemOnTray");
+        Click("Wallet");
+        Host.Run(17.1f);
+        Assert.False(Shown("Wallet") || Shown("Drawer"));
+
+        Order(2);
+        Key(Constants.randomNumber0, "Plus");
+        Click("ItemOnTray");
+        Assert.False(Shown("Wallet"));
+        Key(Constants.randomNumber1, "Total");
+        Click("ItemOnTray");
+        Assert.True(game.Wallet.transform.GetChild(1).gameObject.activeSelf);
+        Click("Wallet");
+        while (game.RemainingBalance > 0)
+            Click(new[] { "Coin5", "Coin2", "Coin1" }.First(Shown));
+        Assert.Equal(1, Constants.ServedCustomersCount);
     }
 
     [Fact]

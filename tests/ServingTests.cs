@@ -99,6 +99,12 @@ public class ServingTests : Play
         Assert.Equal("47+25", calculator.CalculatorScreen.text);
         Click("Total");
         Assert.Equal("72", calculator.ScreenText.text);
+
+        calculator.SetPrice(44);
+        Click("4");
+        Click("4");
+        Click("Plus");
+        Assert.Equal("44+", calculator.CalculatorScreen.text);
     }
 
     [Fact]
