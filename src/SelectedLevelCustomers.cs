@@ -154,6 +154,9 @@ public class SelectedLevelCustomers : MonoBehaviour
             counter1 = 0;
             counter2 = 0;
             isOneTimePressed = false;
+            itemsArray[Constants.randomNumber0].basketItems.GetComponent<Button>().interactable = false;
+            itemsArray[Constants.randomNumber1].basketItems.GetComponent<Button>().interactable = false;
+            itemsArray[Constants.randomNumber2].basketItems.GetComponent<Button>().interactable = false;
             miniCalculator.GetComponent<Calculator>().TotalAmount = 0;
             miniCalculator.GetComponent<Calculator>().Size = 0;
             miniCalculator.GetComponent<Calculator>().ItemCounter = 0;

@@ -61,7 +61,11 @@ public class LevelTests : Play
         Key(Constants.randomNumber0, "Plus");
         Click("ItemOnTray");
         Key(Constants.randomNumber1, null);
-        Host.Run(15);
+        var leftOver = game.itemsArray[Constants.randomNumber1].basketItems;
+        while (game.health.transform.GetChild(0).GetComponent<Image>().fillAmount > 0)
+            Host.Frame();
+        Assert.False(leftOver.GetComponent<Button>().interactable);
+        Host.Run(1.1f);
         Assert.Equal("1", TextOf("VisitingCustomers"));
 
         // The goods handed over and the change not yet counted when the bar empties.
