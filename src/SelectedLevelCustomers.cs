@@ -101,7 +101,7 @@ public class SelectedLevelCustomers : MonoBehaviour
             currentCustomer.GetComponent<Image>().sprite = customerType[customerNumber];
             // Each customer sprite needs its own SpriteAnimation at the same component index on
             // currentCustomer.
-            currentCustomer.GetComponents<SpriteAnimation>()[(customerNumber)].enabled = true;
+            currentCustomer.GetComponents<SpriteAnimation>()[customerNumber].enabled = true;
             totalVisitingCustomersText.text = Constants.customerCount.ToString();
         }
 
@@ -188,9 +188,9 @@ public class SelectedLevelCustomers : MonoBehaviour
         {
             UIHelper.Instance.levelCompleteFunction();
         }
-        else if ((-(Constants.ServedCustomersCount) + levelsArray[Constants.LevelNumber - 1].totalCustomer) == 1
+        else if (levelsArray[Constants.LevelNumber - 1].totalCustomer - Constants.ServedCustomersCount == 1
             &&
-            (ConsoliAds.Instance.IsRewardedVideoAvailable(AdPlacement.LevelFailure))
+            ConsoliAds.Instance.IsRewardedVideoAvailable(AdPlacement.LevelFailure)
            &&
             UIHelper.Instance.isRewardedVideoShown == false)
         {
@@ -541,24 +541,24 @@ public class SelectedLevelCustomers : MonoBehaviour
     {
         // The balance drops before ReturnRemainingAmount runs, so the final coin triggers
         // CustomerSuccessfullyServed right away.
-        RemainingBalance = (RemainingBalance - 1);
-        RemainingBalanceText.GetComponent<Text>().text = (RemainingBalance).ToString();
+        RemainingBalance = RemainingBalance - 1;
+        RemainingBalanceText.GetComponent<Text>().text = RemainingBalance.ToString();
         ReturnRemainingAmount();
         CoinsDollars[0].transform.GetChild(0).GetComponent<TweenPosition>().ResetToBeginning();
         CoinsDollars[0].transform.GetChild(0).GetComponent<TweenPosition>().PlayForward();
     }
     public void PayTwoDollars()
     {
-        RemainingBalance = (RemainingBalance - 2);
-        RemainingBalanceText.GetComponent<Text>().text = (RemainingBalance).ToString();
+        RemainingBalance = RemainingBalance - 2;
+        RemainingBalanceText.GetComponent<Text>().text = RemainingBalance.ToString();
         ReturnRemainingAmount();
         CoinsDollars[1].transform.GetChild(0).GetComponent<TweenPosition>().ResetToBeginning();
         CoinsDollars[1].transform.GetChild(0).GetComponent<TweenPosition>().PlayForward();
     }
     public void PayFiveDollars()
     {
-        RemainingBalance = (RemainingBalance - 5);
-        RemainingBalanceText.GetComponent<Text>().text = (RemainingBalance).ToString();
+        RemainingBalance = RemainingBalance - 5;
+        RemainingBalanceText.GetComponent<Text>().text = RemainingBalance.ToString();
         ReturnRemainingAmount();
         CoinsDollars[2].transform.GetChild(0).GetComponent<TweenPosition>().ResetToBeginning();
         CoinsDollars[2].transform.GetChild(0).GetComponent<TweenPosition>().PlayForward();
